@@ -22,6 +22,17 @@ namespace pwIngenicoOCXLib
     }
 
     /// <summary>
+    /// The control's events as .NET events. The runtime reads ComEventInterface, creates the
+    /// provider with the control as its container, and forwards each add and remove to it.
+    /// </summary>
+    [ComEventInterface(typeof(_DpwIngenicoOCXEvents), typeof(_DpwIngenicoOCXEvents_EventProvider)), ComVisible(false)]
+    public interface _DpwIngenicoOCXEvents_Event
+    {
+        event _DpwIngenicoOCXEvents_RBA_CallbackEventEventHandler RBA_CallbackEvent;
+        event _DpwIngenicoOCXEvents_DialogTransEventEventHandler DialogTransEvent;
+    }
+
+    /// <summary>
     /// Sink object handed to the control's connection point. ClassInterfaceType.None means COM sees
     /// only the event interface, not a generated class interface.
     /// </summary>
@@ -123,6 +134,34 @@ namespace pwIngenicoOCXLib
                 sinkHelper.m_dwCookie = cookie;
                 sinkHelper.m_RBA_CallbackEventDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
+            }
+        }
+
+        /// <summary>
+        /// C# can't let the public add_ and remove_ methods implement the events by name, so these
+        /// explicit events call them.
+        /// </summary>
+        event _DpwIngenicoOCXEvents_DialogTransEventEventHandler _DpwIngenicoOCXEvents_Event.DialogTransEvent
+        {
+            add
+            {
+                this.add_DialogTransEvent(value);
+            }
+            remove
+            {
+                this.remove_DialogTransEvent(value);
+            }
+        }
+
+        event _DpwIngenicoOCXEvents_RBA_CallbackEventEventHandler _DpwIngenicoOCXEvents_Event.RBA_CallbackEvent
+        {
+            add
+            {
+                this.add_RBA_CallbackEvent(value);
+            }
+            remove
+            {
+                this.remove_RBA_CallbackEvent(value);
             }
         }
 
