@@ -166,11 +166,24 @@ namespace pwIngenicoOCXLib
         }
 
         /// <summary>
-        /// Only suppresses finalization. Connections made by the add_ methods are released by the
-        /// matching remove_ calls.
+        /// The runtime calls this when the control's wrapper is released. Every sink still advised
+        /// is unadvised and the connection point is released, as after the last remove_ call.
         /// </summary>
         public void Dispose()
         {
+            lock (this)
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    foreach (_DpwIngenicoOCXEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+                    {
+                        m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
             GC.SuppressFinalize(this);
         }
 

@@ -66,6 +66,20 @@ namespace pwIngenicoOCXLib.Stubs
         }
 
         /// <summary>
+        /// Does what the runtime does when the caller releases the control's wrapper: disposes the
+        /// provider that it made.
+        /// </summary>
+        public void Release()
+        {
+            IDisposable provider = this.m_EventProvider as IDisposable;
+            this.m_EventProvider = null;
+            if (provider != null)
+            {
+                provider.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Answers only for the event interface, and hands the point out as a COM object, as the
         /// control does, so that Marshal.ReleaseComObject accepts it.
         /// </summary>

@@ -118,6 +118,19 @@ namespace pwIngenicoOCXLib.Tests
             Assert.Equal(2, this.control.Points.Count);
         }
 
+        [Fact]
+        public void ReleasingTheControlDetachesEveryHandlerAndReleasesThePoint()
+        {
+            this.Events.DialogTransEvent += this.OnDialog;
+            this.Events.RBA_CallbackEvent += this.OnCallback;
+            this.control.Release();
+            this.Ocx.Ingenico_ProcessOnDemandOCX("gone");
+            this.Ocx.Ingenico_FireEvent("gone");
+
+            Assert.Empty(this.received);
+            Assert.Equal(-1, Marshal.ReleaseComObject(Assert.Single(this.control.Points)));
+        }
+
         /// <summary>
         /// Keeps each connection point that the control hands out.
         /// </summary>
