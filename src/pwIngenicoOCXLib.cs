@@ -8,11 +8,11 @@ namespace pwIngenicoOCXLib
     using System.Runtime.InteropServices.ComTypes;
 
     /// <summary>
-    /// Dispatch-only event interface (2 is InterfaceIsIDispatch). The control raises these events
+    /// Dispatch-only event interface. The control raises these events
     /// by DispId, so DispIds 1 and 2 must match its type library. This GUID must stay identical to
     /// the one passed to FindConnectionPoint in Init.
     /// </summary>
-    [ComImport, Guid("5FD188B8-D8C2-489A-A6F0-63FFE7C11396"), InterfaceType((short) 2), TypeLibType((short) 0x1000)]
+    [ComImport, Guid("5FD188B8-D8C2-489A-A6F0-63FFE7C11396"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable)]
     public interface _DpwIngenicoOCXEvents
     {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(1)]
@@ -286,7 +286,7 @@ namespace pwIngenicoOCXLib
     /// slot. Declaration order does not matter, but each DispId must match the control. Every
     /// string travels as a BSTR.
     /// </summary>
-    [ComImport, Guid("0563F43E-CDAC-40B6-A6D9-5EEF256DD316"), TypeLibType((short) 0x1000), InterfaceType((short) 2)]
+    [ComImport, Guid("0563F43E-CDAC-40B6-A6D9-5EEF256DD316"), TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _DpwIngenicoOCX
     {
         /// <summary>
