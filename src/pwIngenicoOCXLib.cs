@@ -110,11 +110,9 @@ namespace pwIngenicoOCXLib
                     Init();
                 }
                 _DpwIngenicoOCXEvents_SinkHelper sinkHelper = new _DpwIngenicoOCXEvents_SinkHelper();
-                int cookie = 0;
                 // Advise runs before the sink is stored. If it throws, nothing is recorded and no
                 // handler is attached.
-                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_DialogTransEventDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -129,9 +127,7 @@ namespace pwIngenicoOCXLib
                     Init();
                 }
                 _DpwIngenicoOCXEvents_SinkHelper sinkHelper = new _DpwIngenicoOCXEvents_SinkHelper();
-                int cookie = 0;
-                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_RBA_CallbackEventDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
